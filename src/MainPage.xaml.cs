@@ -264,7 +264,7 @@ namespace Numbered
             {
                 temp = textDec.Text;
                 // A single digit becomes "0" rather than an empty string, because the conversions
-                // parse this text and Convert.ToInt32 throws on an empty string.
+                // parse this text and Convert.ToInt64 throws on an empty string.
                 if (temp.Length == 1)
                     temp = "0";
                 else
@@ -302,7 +302,7 @@ namespace Numbered
             String temp = textDec.Text;
             // The limit is tested on the value before the new digit is appended; over it, the
             // digit is dropped and the text stays as it is.
-            if (Convert.ToInt32(temp) > 429496728)
+            if (Convert.ToInt64(temp) > 429496728)
                 MessageBox.Show("Maximum size reached");
             else
             {
@@ -355,11 +355,11 @@ namespace Numbered
         }
 
         /// <summary>
-        /// Decimal is the hub: each base goes through an int to produce the other two.
+        /// Decimal is the hub: each base goes through a long to produce the other two.
         /// </summary>
         public void convertiDecimale()
         {
-            int dec = Convert.ToInt32(textDec.Text);
+            long dec = Convert.ToInt64(textDec.Text);
             textBin.Text = convertiDaDecimale(2, dec);
             textHex.Text = convertiDaDecimale(16, dec);
         }
@@ -369,13 +369,13 @@ namespace Numbered
             // textDec must be written first, because the hex text is derived from it on the next
             // line.
             textDec.Text = Convert.ToString(convertiInDecimale(2, textBin.Text));
-            textHex.Text = convertiDaDecimale(16, Convert.ToInt32(textDec.Text));
+            textHex.Text = convertiDaDecimale(16, Convert.ToInt64(textDec.Text));
         }
 
         public void convertiEsadecimale()
         {
             textDec.Text = Convert.ToString(convertiInDecimale(16, textHex.Text));
-            textBin.Text = convertiDaDecimale(2, Convert.ToInt32(textDec.Text));
+            textBin.Text = convertiDaDecimale(2, Convert.ToInt64(textDec.Text));
         }
 
         #region ConvertitoriBase
@@ -384,14 +384,14 @@ namespace Numbered
         /// Repeated division with each remainder prepended. Example for 13 in base 2: remainders 1,
         /// 0, 1, 1 give "1101". The do-while makes 0 yield "0" instead of an empty string.
         /// </summary>
-        public string convertiDaDecimale(int b, int decimale)
+        public string convertiDaDecimale(int b, long decimale)
         {
             String risultato = "";
-            int temp = decimale;
+            long temp = decimale;
             int resto = 0;
             do
             {
-                resto = temp % b;
+                resto = (int)(temp % b);
                 // The remainder is subtracted first, so the division is exact.
                 temp = (temp - resto) / b;
                 risultato = Resto(resto) + risultato;
@@ -445,16 +445,16 @@ namespace Numbered
         /// Positional sum of digit times b to the power of its place from the right. Example: "1A"
         /// in base 16 gives 1*16 + 10*1 = 26. An empty string gives 0.
         /// </summary>
-        public int convertiInDecimale(int b, String numerale)
+        public long convertiInDecimale(int b, String numerale)
         {
-            int risultato = 0;
+            long risultato = 0;
             double temp;
             for (int i = 0; i <= numerale.Length - 1; i++)
             {
                 temp = estrai(numerale, i);
-                // Math.Pow works in double, so each term is rounded back by Convert.ToInt32.
+                // Math.Pow works in double, so each term is rounded back by Convert.ToInt64.
                 temp = temp * Math.Pow(b, (numerale.Length - 1 - i));
-                risultato = risultato + Convert.ToInt32(temp);
+                risultato = risultato + Convert.ToInt64(temp);
             }
             return risultato;
         }
@@ -552,13 +552,14 @@ namespace Numbered
 
         private void buttonCanc2_Click(object sender, RoutedEventArgs e)
         {
-            // Del does nothing before the first digit. Removing the last digit leaves "0" with
-            // inserito still true, so the next digit appends after that 0.
+            // Del does nothing before the first digit. Removing the last digit leaves the placeholder
+            // "0" and clears inserito, so the next digit replaces it.
             if (inserito)
             {
                 if (textBinario.Text.Length == 1)
                 {
                     textBinario.Text = "0";
+                    inserito = false;
                 }
                 else
                 {
@@ -584,11 +585,11 @@ namespace Numbered
             }
             else
             {
-                int dec = convertiInDecimale(2, temp);
-                int maxValue = valoreMassimo(temp.Length);
+                long dec = convertiInDecimale(2, temp);
+                long maxValue = valoreMassimo(temp.Length);
                 // maxValue minus the value flips every bit. Example: "101" gives 7 - 5 = 2, so the
                 // outputs are "010" and "011", and the decimals are -2 and -3.
-                int result = maxValue - dec;
+                long result = maxValue - dec;
                 // The result is written without leading zeros and then given one "0", so it can be
                 // shorter than the input.
                 textCp1.Text = "0" + convertiDaDecimale(2, result);
@@ -601,11 +602,11 @@ namespace Numbered
         /// <summary>
         /// Returns 2^n - 1, the value of n one-bits; for example, n = 3 gives 1 + 2 + 4 = 7.
         /// </summary>
-        private int valoreMassimo(int dimensione)
+        private long valoreMassimo(int dimensione)
         {
-            int risultato = 0;
+            long risultato = 0;
             for (int i = 0; i < dimensione; i++)
-                risultato = risultato + Convert.ToInt32(Math.Pow(2, i));
+                risultato = risultato + Convert.ToInt64(Math.Pow(2, i));
             return risultato;
         }
 
