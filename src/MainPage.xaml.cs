@@ -552,8 +552,8 @@ namespace Numbered
 
         private void buttonCanc2_Click(object sender, RoutedEventArgs e)
         {
-            // Del does nothing before the first digit. Removing the last digit leaves the placeholder
-            // "0" and clears inserito, so the next digit replaces it.
+            // Del does nothing before the first digit. Removing the last digit leaves the
+            // placeholder "0" and clears inserito, so the next digit replaces it.
             if (inserito)
             {
                 if (textBinario.Text.Length == 1)

@@ -1,5 +1,6 @@
 // Stand-in for the phone's Microsoft.Phone.Controls: only what Numbered uses.
 using System;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -28,7 +29,8 @@ namespace Microsoft.Phone.Controls
         /// </summary>
         public bool Navigate(Uri source)
         {
-            XElement xaml = XamlReader.Read(Application.Current.GetType().Assembly, source.OriginalString.TrimStart('/'));
+            Assembly assembly = Application.Current.GetType().Assembly;
+            XElement xaml = XamlReader.Read(assembly, source.OriginalString.TrimStart('/'));
             if (xaml == null)
             {
                 if (NavigationFailed != null)
@@ -36,7 +38,7 @@ namespace Microsoft.Phone.Controls
                 return false;
             }
             string className = (string)xaml.Attribute(XamlReader.X + "Class");
-            PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(Application.Current.GetType().Assembly.GetType(className));
+            PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(assembly.GetType(className));
             Content = page;
             if (Navigated != null)
                 Navigated(this, new NavigationEventArgs());
