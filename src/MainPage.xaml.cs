@@ -526,7 +526,10 @@ namespace Numbered
         {
             if (inserito)
             {
-                textBinario.Text = textBinario.Text + "1";
+                if (textBinario.Text.Length > 31)
+                    MessageBox.Show("Maximum size reached");
+                else
+                    textBinario.Text = textBinario.Text + "1";
             }
             else
             {
@@ -539,7 +542,10 @@ namespace Numbered
         {
             if (inserito)
             {
-                textBinario.Text = textBinario.Text + "0";
+                if (textBinario.Text.Length > 31)
+                    MessageBox.Show("Maximum size reached");
+                else
+                    textBinario.Text = textBinario.Text + "0";
             }
             else
             {

@@ -154,6 +154,11 @@ namespace Numbered.Tests
             Tap(Enumerable.Repeat("buttonF", 8).ToArray());
             Assert.Equal("4294967295", Text("textDec"));
             Assert.Equal(new string('1', 32), Text("textBin"));
+            Tap("buttonReset", "radioButton1", "button4", "button2", "button9", "button4", "button9", "button6", "button7", "button2", "button8", "button9");
+            Assert.Equal("FFFFFFF9", Text("textHex"));
+            Tap("buttonReset", "radioButton2");
+            Tap(Enumerable.Repeat("button1", 32).ToArray());
+            Assert.Equal("4294967295", Text("textDec"));
         }
 
         [Fact]
@@ -161,7 +166,9 @@ namespace Numbered.Tests
         {
             Tap("buttonI1");
             Tap(Enumerable.Repeat("buttonI0", 31).ToArray());
-            Tap("buttonCalcola");
+            string shown = Tap("buttonI0", "buttonI1", "buttonCalcola");
+            Assert.Equal(string.Concat(Enumerable.Repeat("Maximum size reached" + Environment.NewLine, 2)), shown);
+            Assert.Equal(32, Text("textBinario").Length);
             Assert.Equal("-2147483648", Text("textDecCp2"));
         }
 
