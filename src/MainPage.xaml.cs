@@ -310,10 +310,7 @@ namespace Numbered
                 if (temp.Equals("0"))
                     textDec.Text = numerale;
                 else
-                {
-                    temp = temp + numerale;
-                    textDec.Text = temp;
-                }
+                    textDec.Text = temp + numerale;
             }
         }
 
@@ -329,10 +326,7 @@ namespace Numbered
                 if (temp.Equals("0"))
                     textBin.Text = numerale;
                 else
-                {
-                    temp = temp + numerale;
-                    textBin.Text = temp;
-                }
+                    textBin.Text = temp + numerale;
             }
         }
 
@@ -347,10 +341,7 @@ namespace Numbered
                 if (temp.Equals("0"))
                     textHex.Text = numerale;
                 else
-                {
-                    temp = temp + numerale;
-                    textHex.Text = temp;
-                }
+                    textHex.Text = temp + numerale;
             }
         }
 
@@ -569,9 +560,7 @@ namespace Numbered
                 }
                 else
                 {
-                    String temp = textBinario.Text;
-                    temp = temp.Remove(temp.Length - 1);
-                    textBinario.Text = temp;
+                    textBinario.Text = textBinario.Text.Remove(textBinario.Text.Length - 1);
                 }
 
             }
